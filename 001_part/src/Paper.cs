@@ -16,7 +16,7 @@ public class Paper: MarshalByRefObject
 
   public override object InitializeLifetimeService() { return null; }
   [OneWay] public void DrawStroke( Stroke stroke )
-   { if(StrokeDocument!=null) StrokeDocument( stroke );
+   { StrokeHandler Handler=StrokeDocument; if(Handler!=null) Handler( stroke );
    }
 }
 
