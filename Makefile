@@ -1,10 +1,10 @@
 M=mcs -r:System.Drawing -r:System.Runtime.Remoting
 all: bin/Paper.dll bin/NetDrawServer.exe bin/Client.exe bin/Tests.exe
-	cp 0*/*.config bin
-bin/Paper.dll: 001_part/src/Paper.cs
+	cp src/*.config example/*.config bin
+bin/Paper.dll: src/Paper.cs
 	mkdir -p bin
 	$M -t:library -out:$@ $<
-bin/NetDrawServer.exe: 002_part/src/NetDrawServer.cs
+bin/NetDrawServer.exe: src/NetDrawServer.cs
 bin/Client.exe: example/src/Client.cs
 bin/Tests.exe: tests/src/Tests.cs
 bin/%.exe: bin/Paper.dll
