@@ -8,15 +8,15 @@ using System.Collections;
 public delegate void StrokeHandler( Stroke stroke );
 
 public class Paper: MarshalByRefObject
-{ private StrokeHandler StrokeDocument;
+{ private StrokeHandler StrokeHandlers;
   public event StrokeHandler NewStroke
-   { [MethodImpl(MethodImplOptions.Synchronized)] add { StrokeDocument+=value; }
-     [MethodImpl(MethodImplOptions.Synchronized)] remove { StrokeDocument-=value; }
+   { [MethodImpl(MethodImplOptions.Synchronized)] add { StrokeHandlers+=value; }
+     [MethodImpl(MethodImplOptions.Synchronized)] remove { StrokeHandlers-=value; }
    }
 
   public override object InitializeLifetimeService() { return null; }
   [OneWay] public void DrawStroke( Stroke stroke )
-   { StrokeHandler Handler=StrokeDocument; if(Handler!=null) Handler( stroke );
+   { StrokeHandler Handler=StrokeHandlers; if(Handler!=null) Handler( stroke );
    }
 }
 
